@@ -3,7 +3,7 @@ using System.Data;
 
 namespace Logistica
 {
-    public class Logistica : System.Web.UI.Page
+    public partial class Logistica : System.Web.UI.Page
     {
         #region Page Events
         protected void Page_Load(object sender, EventArgs e) { }
