@@ -76,7 +76,6 @@ namespace Logistica
                         .ToList());
                 }
             }
-            dt.AcceptChanges();
             return dt;
         }
         #endregion

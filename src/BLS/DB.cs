@@ -67,10 +67,6 @@ namespace BLS
                 DataTable dt = new DataTable();
                 da.SelectCommand = cmd;
                 da.Fill(dt);
-                foreach (DataColumn col in dt.Columns)
-                {
-                    col.ReadOnly = false;
-                }
                 return dt;
             }
         }
