@@ -286,23 +286,41 @@ namespace ErpDb
         private static List<string> Split(string text)
         {
             List<string> parts = new List<string>();
-            int depth = 0, start = 0;
-            bool quoted = false;
-            for (int i = 0; i < text.Length; i++)
+            int start = 0;
+            foreach (KeyValuePair<int, int> p in Unquoted(text, 0))
             {
-                char c = text[i];
-                if (c == '\'') quoted = !quoted;
-                else if (quoted) continue;
-                else if (c == '(') depth++;
-                else if (c == ')') depth--;
-                else if (c == ',' && depth == 0)
+                if (text[p.Key] == ',' && p.Value == 0)
                 {
-                    parts.Add(text.Substring(start, i - start));
-                    start = i + 1;
+                    parts.Add(text.Substring(start, p.Key - start));
+                    start = p.Key + 1;
                 }
             }
             parts.Add(text.Substring(start));
             return parts.Select(p => p.Trim()).Where(p => p.Length > 0).ToList();
+        }
+
+        /// <summary>
+        /// The positions of the characters outside quotes, from start on, each with the depth of
+        /// parentheses it stands at.
+        /// </summary>
+        private static IEnumerable<KeyValuePair<int, int>> Unquoted(string text, int start)
+        {
+            int depth = 0;
+            bool quoted = false;
+            for (int i = start; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (c == '\'')
+                {
+                    quoted = !quoted;
+                }
+                else if (!quoted)
+                {
+                    if (c == ')') depth--;
+                    yield return new KeyValuePair<int, int>(i, depth);
+                    if (c == '(') depth++;
+                }
+            }
         }
 
         private static List<KeyValuePair<string, bool>> Args(string text)
@@ -381,15 +399,9 @@ namespace ErpDb
 
         private static int Close(string sql, int open)
         {
-            int depth = 0;
-            bool quoted = false;
-            for (int i = open; i < sql.Length; i++)
+            foreach (KeyValuePair<int, int> p in Unquoted(sql, open))
             {
-                char c = sql[i];
-                if (c == '\'') quoted = !quoted;
-                else if (quoted) continue;
-                else if (c == '(') depth++;
-                else if (c == ')' && --depth == 0) return i;
+                if (sql[p.Key] == ')' && p.Value == 0) return p.Key;
             }
             throw new InvalidOperationException("Unbalanced parentheses.");
         }
@@ -404,21 +416,10 @@ namespace ErpDb
             {
                 return sql;
             }
-            int start = s.Index + s.Length, depth = 0, end = sql.Length;
-            bool quoted = false;
-            for (int i = start; i < sql.Length; i++)
-            {
-                char c = sql[i];
-                if (c == '\'') quoted = !quoted;
-                else if (quoted) continue;
-                else if (c == '(') depth++;
-                else if (c == ')') depth--;
-                else if (depth == 0 && Regex.IsMatch(sql.Substring(i), @"^\bfrom\b", RegexOptions.IgnoreCase) && (i == 0 || !char.IsLetterOrDigit(sql[i - 1])))
-                {
-                    end = i;
-                    break;
-                }
-            }
+            int start = s.Index + s.Length;
+            int end = Unquoted(sql, start)
+                .Where(p => p.Value == 0 && !char.IsLetterOrDigit(sql[p.Key - 1]) && Regex.IsMatch(sql.Substring(p.Key), @"^from\b", RegexOptions.IgnoreCase))
+                .Select(p => p.Key).DefaultIfEmpty(sql.Length).First();
             IEnumerable<string> items = Split(sql.Substring(start, end - start)).Select(item =>
             {
                 Match a = Regex.Match(item, @"^(\[[^\]]+\]|\w+)\s*=\s*(.+)$", RegexOptions.Singleline);
