@@ -63,6 +63,7 @@ insert into [DoTrasporto] values ('DE', 'Destinatario');
 
 create table [DmsDocument] ([Id_DmsDocument] int, [FileName] varchar(100), [Documento] varbinary);
 insert into [DmsDocument] values (12, 'etichetta.pdf', X'255044462d312e3420657469636865747461');
+insert into [DmsDocument] values (13, 'scheda.pdf', X'255044462d312e3420736368656461');
 
 -- Login, settings, lists
 create table [xmosp_LogIn] ([p_Terminale] varchar(35), [p_Cd_Operatore] varchar(20), [p_Password] varchar(100), [Result] int, [Messaggio] varchar(100), [LicF_Id] varchar(10), [Cd_Operatore] varchar(20), [Descrizione] varchar(50));

@@ -233,14 +233,24 @@ namespace ErpDb
             Match x = ExecSp.Match(sql);
             if (x.Success)
             {
-                string items = string.Join(", ", Split(x.Groups[3].Value).Select(i => "[" + i.Split('=')[0].Trim() + "]"));
+                // As on SQL Server: @r and the variables passed as output answer the routine's
+                // column, the other parameters the value passed, the other variables NULL.
+                HashSet<string> outputs = new HashSet<string>(
+                    Args(x.Groups[2].Value).Where(a => a.Value).Select(a => a.Key.Trim()), StringComparer.OrdinalIgnoreCase);
+                string items = string.Join(", ", Split(x.Groups[3].Value).Select(i =>
+                {
+                    string alias = "[" + i.Split('=')[0].Trim() + "]", var = i.Split('=')[1].Trim();
+                    if (var.Equals("@r", StringComparison.OrdinalIgnoreCase) || outputs.Contains(var)) return alias;
+                    return (declared.Contains(var) ? "null" : var) + " as " + alias;
+                }));
                 sql = "select " + items + " from " + Call(x.Groups[1].Value, x.Groups[2].Value, null) + " order by rowid limit 1";
             }
             else if ((x = Exec.Match(sql)).Success)
             {
                 string name = x.Groups[1].Value;
                 sql = "select " + string.Join(", ", Results(name, Args(x.Groups[2].Value).Count).Select(c => "[" + c + "]"))
-                    + " from " + Call(name, x.Groups[2].Value, null);
+                    + " from " + Call(name, x.Groups[2].Value, null)
+                    + (ErpDbConnection.Columns(name).Contains("Result") ? " order by rowid limit 1" : "");
             }
             else
             {

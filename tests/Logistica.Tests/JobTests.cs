@@ -134,9 +134,9 @@ namespace Logistica.Tests
         public void Dms()
         {
             Assert.Equal(new[] { "12", "13" }, Column(Rows("xmofn_DMS_List", new { EntityTable = "DOTes", EntityId = "702", Tipo = "" }), "Id_DmsDocument"));
-            string url = Call("Logistica", "xmofn_DMS_Download", new { Id_DmsDocument = 12 });
-            Assert.Equal("DMS/12_etichetta.pdf", url);
-            Assert.Equal("%PDF-1.4 etichetta", Http.GetStringAsync(url).Result);
+            string url = Call("Logistica", "xmofn_DMS_Download", new { Id_DmsDocument = 13 });
+            Assert.Equal("DMS/13_scheda.pdf", url);
+            Assert.Equal("%PDF-1.4 scheda", Http.GetStringAsync(url).Result);
         }
 
         [Fact]
@@ -147,7 +147,7 @@ namespace Logistica.Tests
             Accepted("xmosp_xMORLRig_Save", new { Id_xMORL = 101, Cd_AR = "AR001", Quantita = 2.5, Cd_ARMisura = "PZ", ExtFld = "<r/>" }, ("Id_xMORLRig", 102), ("StepCtrl", 0));
             Accepted("xmosp_xMORLLast_Del", new { Id_xMORL_Del = 101 });
             Accepted("xmosp_xMORLRig_Del", new { Id_xMORLRig_Del = 102 });
-            Accepted("xmosp_Sscc_Validate_xMORLRig_Save", new { Id_xMORL = 101, Cd_xMOBC = "GS1", Sscc = "0038", id_lettura = 1, StepCtrl = 0 }, ("Id_xMORLRig", 102), ("id_lettura", 1));
+            Accepted("xmosp_Sscc_Validate_xMORLRig_Save", new { Id_xMORL = 101, Cd_xMOBC = "GS1", Sscc = "0038", id_lettura = 5, StepCtrl = 1 }, ("Id_xMORLRig", 102), ("id_lettura", 5), ("StepCtrl", 0));
             Accepted("xmosp_xMORLRig_InfoEx", new { Id_xMORL = 101, Cd_AR = "AR001", Quantita = 1 }, ("extra_info", "Ubicazione consigliata A-01-01"));
             Accepted("xmosp_xMOMacroUbi_execute", new { Cd_xMOMacroUbi = "UBI1", Id_xMORL = 101, Cd_AR = "AR001", Quantita = 1 }, ("Cd_MG_a", "MP"), ("info", "Ubicazione da macro UBI1"));
             Accepted("xmosp_xMORLRig_FIDOR_Save", new { Barcode = "8001", Id_DORig = 701, Id_xMORL = 0, Cd_DO = "OVC", Quantita = 1 }, ("Id_xMORL", 101));
@@ -333,7 +333,9 @@ namespace Logistica.Tests
         [Fact]
         public void ExternalWarehouseExchange()
         {
-            Accepted("xsp_WHS_Invio_Lista_Id", new { Id = 101, Tipo = "DO" });
+            JsonElement sent = Rows("xsp_WHS_Invio_Lista_Id", new { Id = 101, Tipo = "DO" }).EnumerateArray().Single();
+            Assert.Equal(1, sent.GetProperty("Result").GetInt32());
+            Assert.Equal(JsonValueKind.Null, sent.GetProperty("Messaggio").ValueKind);
             Accepted("xsp_WHS_Leggi_PR", new { Id_PRBLAttivita = 5 });
             Accepted("xsp_WHS_Invia_DO", new { Id_xMORL = 101 });
             Accepted("xsp_WHS_Leggi_DO", new { Id_xMORL = 101 });

@@ -62,6 +62,8 @@ namespace Logistica.Tests
             JsonElement row = Rows("xmosp_xMORL_Save", new { Cd_DO = "KO", Id_xMORL = 0 })[0];
             Assert.Equal(-1, row.GetProperty("Result").GetInt32());
             Assert.Equal("Valore non valido: KO", row.GetProperty("Messaggio").GetString());
+            row = Rows("xmosp_xMOMPIU_Save", new { TipoIU = "X", Cd_AR = "AR001", Quantita = 2, Cd_ARMisura = "KG", Id_DORig = 701 }).EnumerateArray().Single();
+            Assert.Equal(-1, row.GetProperty("Result").GetInt32());
         }
 
         [Fact]
