@@ -239,7 +239,8 @@ namespace ErpDb
                     Args(x.Groups[2].Value).Where(a => a.Value).Select(a => a.Key.Trim()), StringComparer.OrdinalIgnoreCase);
                 string items = string.Join(", ", Split(x.Groups[3].Value).Select(i =>
                 {
-                    string alias = "[" + i.Split('=')[0].Trim() + "]", var = i.Split('=')[1].Trim();
+                    string[] item = i.Split('=');
+                    string alias = "[" + item[0].Trim() + "]", var = item[1].Trim();
                     if (var.Equals("@r", StringComparison.OrdinalIgnoreCase) || outputs.Contains(var)) return alias;
                     return (declared.Contains(var) ? "null" : var) + " as " + alias;
                 }));
@@ -248,9 +249,10 @@ namespace ErpDb
             else if ((x = Exec.Match(sql)).Success)
             {
                 string name = x.Groups[1].Value;
-                sql = "select " + string.Join(", ", Results(name, Args(x.Groups[2].Value).Count).Select(c => "[" + c + "]"))
+                List<string> results = Results(name, Args(x.Groups[2].Value).Count);
+                sql = "select " + string.Join(", ", results.Select(c => "[" + c + "]"))
                     + " from " + Call(name, x.Groups[2].Value, null)
-                    + (ErpDbConnection.Columns(name).Contains("Result") ? " order by rowid limit 1" : "");
+                    + (results.Contains("Result") ? " order by rowid limit 1" : "");
             }
             else
             {
