@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Globalization;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using BLS;
@@ -12,6 +13,10 @@ namespace Logistica
     public partial class Login : System.Web.UI.Page
     {
         private static string LicF_Id = ""; 
+        /// <summary>
+        /// Chiavi di appSettings che i terminali possono leggere con GetAppSettings.
+        /// </summary>
+        private static readonly string[] AppSettingsTerminale = { "packinglist" };
         #region Pagine
         private enum pg : int
         {
@@ -76,7 +81,7 @@ namespace Logistica
         [ScriptMethod(ResponseFormat = ResponseFormat.Json, UseHttpGet = false)]
         public static string GetAppSettings(string key)
         {
-            return ConfigurationManager.AppSettings[key];
+            return Array.IndexOf(AppSettingsTerminale, key) >= 0 ? ConfigurationManager.AppSettings[key] : null;
         }
         [WebMethod]
         [ScriptMethod(ResponseFormat = ResponseFormat.Json, UseHttpGet = false)]
@@ -95,7 +100,7 @@ namespace Logistica
         [ScriptMethod(ResponseFormat = ResponseFormat.Json, UseHttpGet = false)]
         public static string LoginValidate(string Terminale, string Cd_Operatore, string Password)
         {
-            if (Convert.ToDouble(ArcaVersion().Trim().Replace('.', ',')) > 1218.8 && Password != "")
+            if (Convert.ToDouble(ArcaVersion().Trim(), CultureInfo.InvariantCulture) > 1218.8 && Password != "")
             {
                 Password = Utility.passwordEncode(Password);
             }
@@ -168,7 +173,6 @@ namespace Logistica
             dt.Rows.Add("DA", String.Format("{0}", (int)pg.pgDocAperti));
             dt.Rows.Add("RS", String.Format("{0}, {1}", (int)pg.pgDocRistampa, (int)pg.pgStampaDocumento));
             dt.Rows.Add("PR", String.Format("{0}, {1}, {2}, {3}, {4}, {5}, {6}", (int)pg.pgPrelievi, (int)pg.pgRL, (int)pg.pgRLRig, (int)pg.pgRLPK, (int)pg.pgRLPrelievo, (int)pg.pgRLPiede, (int)pg.pgStampaDocumento));
-            dt.Rows.Add("AC", String.Format("{0}", (int)pg.pgAvviaConsumo));
             dt.Rows.Add("AC", String.Format("{0}", (int)pg.pgAvviaConsumo));
             dt.Rows.Add("TI", String.Format("{0}, {1}, {2}, {3}", (int)pg.pgTR, (int)pg.pgTRRig_P, (int)pg.pgTRRig_A, (int)pg.pgTRPiede));
             dt.Rows.Add("TIMAT", String.Format("{0}", (int)pg.pgTRSSCC));
