@@ -32,7 +32,7 @@ namespace Logistica
         {
             // Runs the procedure and returns its result rows as JSON. @Id_xMORL is declared as an
             // Int output parameter, but only the JSON rows reach the caller.
-            string json = BLS.DB.GetDataTableJson(Queries.xmosp_xMORL_AR_Rettifica_Save, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xmosp_xMORL_AR_Rettifica_Save, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_DO, "@Cd_DO"),
@@ -45,8 +45,6 @@ namespace Logistica
                 Utility.ToSqlParameter(Cd_xMOListener, "@Cd_xMOListener"),
                 new SqlParameter() { ParameterName = "@Id_xMORL", Value = "", SqlDbType  = System.Data.SqlDbType.Int, Direction = System.Data.ParameterDirection.Output }
             });
-
-            return json;
         }
 
         #endregion
@@ -66,13 +64,11 @@ namespace Logistica
             string CodSblocco
             )
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xmofn_xMOSblocco, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xmofn_xMOSblocco, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(CodSblocco, "@CodSblocco")
             });
-
-            return json;
         }
 
         #endregion
@@ -100,7 +96,7 @@ namespace Logistica
         {
             // As in the adjustment save, @Id_xMORL is passed with Output direction, and only the
             // JSON rows are returned.
-            string json = BLS.DB.GetDataTableJson(Queries.xmosp_CHS00014_Save, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xmosp_CHS00014_Save, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_DO, "@Cd_DO"),
@@ -113,8 +109,6 @@ namespace Logistica
                 Utility.ToSqlParameter(Cd_xMOListener, "@Cd_xMOListener"),
                 new SqlParameter() { ParameterName = "@Id_xMORL", Value = "", SqlDbType  = System.Data.SqlDbType.Int, Direction = System.Data.ParameterDirection.Output }
             });
-
-            return json;
         }
 
         #endregion
@@ -137,7 +131,7 @@ namespace Logistica
             string NotePiede,
             string Cd_xMOListener)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xmosp_CHS00012_Save, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xmosp_CHS00012_Save, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_DO, "@Cd_DO"),
@@ -146,8 +140,6 @@ namespace Logistica
                 Utility.ToSqlParameter(NotePiede, "@NotePiede"),
                 Utility.ToSqlParameter(Cd_xMOListener, "@Cd_xMOListener"),
             });
-
-            return json;
         }
 
         #endregion
@@ -192,12 +184,10 @@ namespace Logistica
         [ScriptMethod(ResponseFormat = ResponseFormat.Json, UseHttpGet = false)]
         public static String xsp_WHS_Invio_Lista_Id(int Id, string Tipo)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xsp_WHS_Invio_Lista_Id, new SqlParameter[] { 
+            return BLS.DB.GetDataTableJson(Queries.xsp_WHS_Invio_Lista_Id, new SqlParameter[] { 
                 Utility.ToSqlParameter(Id, "@Id"),
                 Utility.ToSqlParameter(Tipo, "@Tipo"),
             });
-
-            return json;
         }
 
 
@@ -211,13 +201,11 @@ namespace Logistica
             string Cd_Operatore,
             int Id_PRBLAttivita)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xsp_WHS_Leggi_PR, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xsp_WHS_Leggi_PR, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_PRBLAttivita, "@Id_PRBLAttivita")
             });
-
-            return json;
         }
 
 
@@ -232,13 +220,11 @@ namespace Logistica
             string Cd_Operatore,
             int Id_xMORL)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xsp_WHS_Invia_DO, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xsp_WHS_Invia_DO, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL")
             });
-
-            return json;
         }
 
 
@@ -249,13 +235,11 @@ namespace Logistica
             string Cd_Operatore,
             int Id_xMORL)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xsp_WHS_Leggi_DO, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xsp_WHS_Leggi_DO, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL")
             });
-
-            return json;
         }
 
 
@@ -269,13 +253,11 @@ namespace Logistica
             string Cd_Operatore,
             int Id_PRBLAttivita)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xsp_WHS_PrelevaTutti, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xsp_WHS_PrelevaTutti, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_PRBLAttivita, "@Id_PRBLAttivita")
             });
-
-            return json;
         }
 
         #endregion
@@ -294,13 +276,11 @@ namespace Logistica
             string Cd_Operatore,
             int Id_xMORL)
         {
-            string json = BLS.DB.GetDataTableJson(Queries.xmofn_xMORLRig_R_PagamentoTotale, new SqlParameter[] {
+            return BLS.DB.GetDataTableJson(Queries.xmofn_xMORLRig_R_PagamentoTotale, new SqlParameter[] {
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL")
             });
-
-            return json;
         }
 
         #endregion

@@ -16,69 +16,63 @@ namespace Logistica
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DO(string Terminale, string Cd_Operatore)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DO,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DO,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string ExtFld4Searc(string Terminale, string Cd_Operatore, string ExtFldSource)
         {
-            string sr = BLS.DB.GetDataTableJson(
+            return BLS.DB.GetDataTableJson(
                 "Select Codice, Descrizione from [" + (ExtFldSource ?? "").Replace("]", "]]") + "] Order by Ordine");
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_AR(string Terminale, string Cd_Operatore, int Id_xMORL, string Filtro, bool Fittizio)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_AR,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_AR,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL"),
                 Utility.ToSqlParameter(Filtro, "@Filtro"),
                 Utility.ToSqlParameter(Fittizio, "@Fittizio")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmovs_ARMisura()
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmovs_ARMisura);
-            return sr;
+            return BLS.DB.GetDataTableJson(Queries.xmovs_ARMisura);
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_ARARMisura(string Terminale, string Cd_Operatore, string Cd_AR, string TipoARMisura, string xMOUmDef)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_ARARMisura,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_ARARMisura,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_AR, "@Cd_AR"),
                 Utility.ToSqlParameter(TipoARMisura, "@TipoARMisura"),
                 Utility.ToSqlParameter(xMOUmDef, "@xMOUmDef")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DoVettore(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DoVettore,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DoVettore,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_ARLotto(string Terminale, string Cd_Operatore, string Cd_AR, string Cd_MG, string Cd_MGUbicazione, int Id_xMORL, string Filtro, bool GiacPositiva)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_ARLotto,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_ARLotto,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_AR, "@Cd_AR"),
@@ -88,20 +82,18 @@ namespace Logistica
                 Utility.ToSqlParameter(Filtro, "@Filtro"),
                 Utility.ToSqlParameter(GiacPositiva, "@GiacPositiva")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DMS_List(string Terminale, string Cd_Operatore, string EntityTable, string EntityId, string Tipo)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DMS_List,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DMS_List,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(EntityTable, "@EntityTable"),
                 Utility.ToSqlParameter(EntityId, "@EntityId"),
                 Utility.ToSqlParameter(Tipo, "@Tipo")
             );
-            return sr;
         }
         /// <summary>
         /// Transforma blob documento di DMS in file permettendo la fruizione da parte del client
@@ -110,20 +102,18 @@ namespace Logistica
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DMS_Download(Int32 Id_DmsDocument)
         {
-            string sr = DMS.BinaryToFile(Id_DmsDocument);
-            return sr;
+            return DMS.BinaryToFile(Id_DmsDocument);
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DoTes_Note(string Terminale, string Cd_Operatore, Int32 Id_xMORL, Int32 Id_DoTes)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DoTes_Note,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DoTes_Note,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL"),
                 Utility.ToSqlParameter(Id_DoTes, "@Id_DoTes")
             );
-            return sr;
         }
         #endregion
         #region Combobox Ordini
@@ -131,7 +121,7 @@ namespace Logistica
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_CF(string Terminale, string Cd_Operatore, string TipoCF, string Cd_DO, Int16 TipoPrelievo, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_CF,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_CF,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(TipoCF, "@TipoCF"),
@@ -139,13 +129,12 @@ namespace Logistica
                 Utility.ToSqlParameter(TipoPrelievo, "@TipoPrelievo"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_CFDest(string Terminale, string Cd_Operatore, string TipoCF, string Cd_CF, string Cd_DO, Int16 TipoPrelievo, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_CFDest,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_CFDest,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(TipoCF, "@TipoCF"),
@@ -154,24 +143,22 @@ namespace Logistica
                 Utility.ToSqlParameter(TipoPrelievo, "@TipoPrelievo"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_MG(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_MG,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_MG,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_MGUbicazione(string Terminale, string Cd_Operatore, string Cd_MG, string Cd_AR, string Filtro, bool UbiNonCom)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_MGUbicazione,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_MGUbicazione,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_MG, "@Cd_MG"),
@@ -179,62 +166,56 @@ namespace Logistica
                 Utility.ToSqlParameter(Filtro, "@Filtro"),
                 Utility.ToSqlParameter(UbiNonCom, "@UbiNonCom")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DOCaricatore(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DOCaricatore,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DOCaricatore,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DoCommittente(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DoCommittente,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DoCommittente,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DoProprietarioMerce(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DoProprietarioMerce,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DoProprietarioMerce,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DoLuogoCarico(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DoLuogoCarico,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DoLuogoCarico,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DoLuogoScarico(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DoLuogoScarico,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DoLuogoScarico,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
@@ -246,17 +227,16 @@ namespace Logistica
                 q += " where [Cd_{0}] like '%' + @Filtro + '%' Or Descrizione like '%' + @Filtro + '%'";
             }
             q = string.Format(q, (Context ?? "").Replace("]", "]]"));
-            string sr = BLS.DB.GetDataTableJson(q,
+            return BLS.DB.GetDataTableJson(q,
                 Utility.ToSqlParameter(Filtro ?? "", "@Filtro")
             );
-            return sr;
         }
         #endregion
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_xMOGiacenza(string Terminale, string Cd_Operatore, string Cd_MGEsercizio, string Cd_MG, string Cd_AR, string Cd_MGUbicazione, string Cd_ARLotto, string Cd_DOSottoCommessa)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_xMOGiacenza,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_xMOGiacenza,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_MGEsercizio, "@Cd_MGEsercizio"),
@@ -266,7 +246,6 @@ namespace Logistica
                 Utility.ToSqlParameter(Cd_ARLotto, "@Cd_ARLotto"),
                 Utility.ToSqlParameter(Cd_DOSottoCommessa, "@Cd_DOSottoCommessa")
             );
-            return sr;
         }
         #region Executing SP
         [System.Web.Services.WebMethod]
@@ -274,7 +253,7 @@ namespace Logistica
         public static string xmosp_Sscc_Validate_xMORLRig_Save(string Terminale, string Cd_Operatore, int Id_xMORL, string Cd_xMOBC, string Sscc, int id_lettura, int StepCtrl)
         {
             Int32 Id_xMORLRig = 0;
-            string sr = BLS.DB.GetDataTableJson(Queries.xmosp_Sscc_Validate_xMORLRig_Save,
+            return BLS.DB.GetDataTableJson(Queries.xmosp_Sscc_Validate_xMORLRig_Save,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL"),
@@ -284,13 +263,12 @@ namespace Logistica
                 Utility.ToSqlParameter(Id_xMORLRig, "@Id_xMORLRig"),
                 Utility.ToSqlParameter(StepCtrl, "@StepCtrl")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmosp_xMORLRig_InfoEx(string Terminale, string Cd_Operatore, Int32 Id_xMORL, string Cd_AR, string Cd_MG_P, string Cd_MGUbicazione_P, string Cd_MG_A, string Cd_MGUbicazione_A, string Cd_ARLotto, string DataScadenza, string Matricola, string Cd_ARMisura, decimal Quantita, string Cd_DOSottoCommessa)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmosp_xMORLRig_InfoEx,
+            return BLS.DB.GetDataTableJson(Queries.xmosp_xMORLRig_InfoEx,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL"),
@@ -307,13 +285,12 @@ namespace Logistica
                 Utility.ToSqlParameter(Cd_DOSottoCommessa, "@Cd_DOSottoCommessa"),
                 new System.Data.SqlClient.SqlParameter() { ParameterName = "@extra_info", Value = "", SqlDbType = System.Data.SqlDbType.VarChar, Size = 4000, Direction = System.Data.ParameterDirection.Output }
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmosp_xMOMacroUbi_execute(string Cd_xMOMacroUbi, string Terminale, string Cd_Operatore, Int32 Id_xMORL, string TSP, string Cd_AR, string Cd_ARLotto, string Matricola, string Cd_ARMisura, decimal Quantita, string Cd_DOSottoCommessa, string Cd_MG_da, string Cd_MGUbicazione_da, string Cd_MG_a)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmosp_xMOMacroUbi_execute(Cd_xMOMacroUbi),
+            return BLS.DB.GetDataTableJson(Queries.xmosp_xMOMacroUbi_execute(Cd_xMOMacroUbi),
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL"),
@@ -330,7 +307,6 @@ namespace Logistica
                 new System.Data.SqlClient.SqlParameter() { ParameterName = "@Cd_MGUbicazione_a", Value = "", SqlDbType = System.Data.SqlDbType.VarChar, Size = 20, Direction = System.Data.ParameterDirection.Output },
                 new System.Data.SqlClient.SqlParameter() { ParameterName = "@info", Value = "", SqlDbType = System.Data.SqlDbType.VarChar, Size = 1000, Direction = System.Data.ParameterDirection.Output }
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
@@ -340,7 +316,7 @@ namespace Logistica
             string Cd_ARLotto = "";
             string Cd_ARMisura = "";
             decimal QtaEvadibile = 0;
-            string sr = BLS.DB.GetDataTableJson(Queries.xmosp_Sscc_Validate_M2,
+            return BLS.DB.GetDataTableJson(Queries.xmosp_Sscc_Validate_M2,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Id_xMOIN, "@Id_xMOIN"),
@@ -351,7 +327,6 @@ namespace Logistica
                 new System.Data.SqlClient.SqlParameter() { ParameterName = "@QtaEvadibile", Value = QtaEvadibile, SqlDbType = System.Data.SqlDbType.Decimal, Scale = 8, Direction = System.Data.ParameterDirection.Output },
                 Utility.ToSqlParameter(Cd_ARMisura, "@Cd_ARMisura")
             );
-            return sr;
         }
         #endregion
         #region BarCode
@@ -359,61 +334,56 @@ namespace Logistica
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DOBarcode(string Terminale, string Cd_Operatore, string Cd_DO)
         {
-            string sr = BCFromDt(
+            return BCFromDt(
                 BLS.DB.GetDataTable(Queries.xmofn_DOBarcode,
                     Utility.ToSqlParameter(Terminale, "@Terminale"),
                     Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                     Utility.ToSqlParameter(Cd_DO, "@Cd_DO")
                 )
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_MovIntBarcode(string Terminale, string Cd_Operatore)
         {
-            string sr = BCFromDt(
+            return BCFromDt(
                 BLS.DB.GetDataTable(Queries.xmofn_MovIntBarcode,
                     Utility.ToSqlParameter(Terminale, "@Terminale"),
                     Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore")
                 )
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_MovTraBarcode_P(string Terminale, string Cd_Operatore)
         {
-            string sr = BCFromDt(
+            return BCFromDt(
                 BLS.DB.GetDataTable(Queries.xmofn_MovTraBarcode_P,
                     Utility.ToSqlParameter(Terminale, "@Terminale"),
                     Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore")
                 )
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_MovTraBarcode_A(string Terminale, string Cd_Operatore)
         {
-            string sr = BCFromDt(
+            return BCFromDt(
                 BLS.DB.GetDataTable(Queries.xmofn_MovTraBarcode_A,
                     Utility.ToSqlParameter(Terminale, "@Terminale"),
                     Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore")
                 )
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_xMOBarcode(string Codice)
         {
-            string sr = BCFromDt(
+            return BCFromDt(
                 BLS.DB.GetDataTable(Queries.xmofn_xMOBarcode,
                     Utility.ToSqlParameter(Codice, "@Cd_xMOBC")
                 )
             );
-            return sr;
         }
         private static string BCFromDt(System.Data.DataTable dt)
         {
@@ -481,38 +451,35 @@ namespace Logistica
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DOAperti(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DOAperti,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DOAperti,
                                         Utility.ToSqlParameter(Terminale, "@Terminale"),
                                         Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                                         Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DORistampa(string Terminale, string Cd_Operatore, string Filtro)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DORistampa,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DORistampa,
                                         Utility.ToSqlParameter(Terminale, "@Terminale"),
                                         Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                                         Utility.ToSqlParameter(Filtro, "@Filtro")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmovs_xMORL(Int32 Id_xMORL)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmovs_xMORL,
+            return BLS.DB.GetDataTableJson(Queries.xmovs_xMORL,
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL")
             );
-            return sr;
         }
         [System.Web.Services.WebMethod]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json, UseHttpGet = false)]
         public static string xmofn_DOTes_Prel(string Terminale, string Cd_Operatore, string Cd_DO, string Cd_CF, string Cd_CFDest, string Cd_DOSottoCommessa, Int32 Id_xMORL)
         {
-            string sr = BLS.DB.GetDataTableJson(Queries.xmofn_DOTes_Prel,
+            return BLS.DB.GetDataTableJson(Queries.xmofn_DOTes_Prel,
                 Utility.ToSqlParameter(Terminale, "@Terminale"),
                 Utility.ToSqlParameter(Cd_Operatore, "@Cd_Operatore"),
                 Utility.ToSqlParameter(Cd_DO, "@Cd_DO"),
@@ -522,7 +489,6 @@ namespace Logistica
                 Utility.ToSqlParameter(Cd_DOSottoCommessa, "@Cd_DOSottoCommessa"),
                 Utility.ToSqlParameter(Id_xMORL, "@Id_xMORL")
             );
-            return sr;
         }
         #endregion
         #endregion

@@ -28,15 +28,11 @@ namespace Logistica
         [ScriptMethod(ResponseFormat = ResponseFormat.Json, UseHttpGet = false)]
         public static String xmofn_xMOBarcode(string Codice)
         {
-            string json;
-
             // A failed or empty lookup reaches the client as an empty string, not null, because
             // BCFromDt never returns null.
-            json = BCFromDt(BLS.DB.GetDataTable(Queries.xmofn_xMOBarcode, new SqlParameter[] {
+            return BCFromDt(BLS.DB.GetDataTable(Queries.xmofn_xMOBarcode, new SqlParameter[] {
                     Utility.ToSqlParameter(Codice, "@Cd_xMOBC")
                 }));
-
-            return json;
         }
 
         #endregion
