@@ -765,7 +765,6 @@ namespace Logistica
 				string _lastLine = File.ReadLines(Path.Combine(PathName, FileName)).Last();
 
 				string[] _Split_string = _lastLine.Split(',');
-				_Split_string[2].Replace(" ", "");
 				json = Utility.GetJson(new List<string> { _Split_string[2].Replace(" ", ""), _Split_string[5].Replace(" ", "") });
 			}
 			catch (Exception ex)
